@@ -4,6 +4,9 @@ using System.Web.UI.WebControls;
 using AjaxControlToolkit;
 using AjaxControlToolkit.Design;
 
+[assembly: WebResource("ChurnedAjaxToolkit.TextEdit.TextEditBehavior.js", "text/javascript")]
+[assembly: WebResource("ChurnedAjaxToolkit.TextEdit.TextEdit.css", "text/css")]
+
 namespace ChurnedAjaxToolkit
 {
     /// <summary>
