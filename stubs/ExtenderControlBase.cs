@@ -29,15 +29,18 @@ namespace AjaxControlToolkit
             var descriptor = new ScriptBehaviorDescriptor(Find<ClientScriptResourceAttribute>(GetType()).ComponentType, targetControl.ClientID);
             foreach (PropertyInfo property in GetType().GetProperties())
             {
+                bool isEvent = Find<ExtenderControlEventAttribute>(property) != null;
+                if (!isEvent && Find<ExtenderControlPropertyAttribute>(property) == null)
+                    continue;
                 object value = property.GetValue(this, null);
                 var defaultValue = Find<DefaultValueAttribute>(property);
                 var clientName = Find<ClientPropertyNameAttribute>(property);
-                string name = clientName == null ? property.Name : clientName.PropertyName;
                 if (defaultValue != null && Equals(value, defaultValue.Value))
                     continue;
-                if (Find<ExtenderControlEventAttribute>(property) != null)
+                string name = clientName == null ? property.Name : clientName.PropertyName;
+                if (isEvent)
                     descriptor.AddEvent(name, (string)value);
-                else if (Find<ExtenderControlPropertyAttribute>(property) != null)
+                else
                     descriptor.AddProperty(name, value);
             }
             yield return descriptor;
